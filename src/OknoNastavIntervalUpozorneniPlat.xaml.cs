@@ -1,0 +1,68 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+using System.Text.RegularExpressions;
+
+namespace Belvaro.Wpf.SpravaFinanci
+{
+    /// <summary>
+    /// Interakční logika pro OknoNastavIntervalUpozorneniPlat.xaml
+    /// </summary>
+    public partial class OknoNastavIntervalUpozorneniPlat : Window
+    {
+        DispatcherTimer upozornovac;
+
+        public OknoNastavIntervalUpozorneniPlat(DispatcherTimer upozornovac)
+        {
+            InitializeComponent();
+            // Ok stays disabled until at least one digit has been typed.
+            buttonOk.IsEnabled = false;
+            this.upozornovac = upozornovac;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            //zamkne okno s přehledem kvůli tomuto oknu
+            Owner.IsEnabled = false;
+        }
+
+        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            //odemkne okno s přehledem
+            Owner.IsEnabled = true;
+        }
+
+        private void textBoxMinuty_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            Regex regex = new Regex("[0-9]");
+
+            // Any input with no digit in it is rejected before it reaches the text box.
+            e.Handled = !regex.IsMatch(e.Text);
+
+            if (!e.Handled)
+                buttonOk.IsEnabled = true;
+        }
+
+        private void textBoxMinuty_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            // Backspace that would empty the box disables Ok, so int.Parse below is not reached
+            // with empty text.
+            if (Keyboard.IsKeyDown(Key.Back) && textBoxMinuty.Text.Length == 1)
+                buttonOk.IsEnabled = false;
+        }
+
+        private void buttonOk_Click(object sender, RoutedEventArgs e)
+        {
+            int novyInterval = int.Parse(textBoxMinuty.Text);
+
+            // The new interval is applied to the running timer at once and also saved for the next
+            // start.
+            upozornovac.Interval = TimeSpan.FromMinutes(novyInterval);
+            Soubor.UlozIntervalUpoz(novyInterval);
+
+            Close();
+        }
+    }
+}

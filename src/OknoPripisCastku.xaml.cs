@@ -1,0 +1,71 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Text.RegularExpressions;
+using Belvaro.SpravaFinanci;
+
+namespace Belvaro.Wpf.SpravaFinanci
+{
+    /// <summary>
+    /// Interaction logic for OknoPripisCastku.xaml
+    /// </summary>
+    public partial class OknoPripisCastku : Window
+    {
+        /// <summary>
+        /// Credits the monthly income: it replaces MesicniPrijem, adds the same amount to
+        /// PouzitelnaCastka and saves.
+        /// </summary>
+        private Ucet ucet;
+        public OknoPripisCastku(Ucet ucet)
+        {
+            InitializeComponent();
+            this.ucet = ucet;
+               
+        }
+
+        private void buttonPotvrdit_Click(object sender, RoutedEventArgs e)
+        {   
+            // The confirm button is enabled only after a digit is typed, so the text is normally
+            // non-empty here.
+            ucet.MesicniPrijem = Decimal.Parse(textBlockCastka.Text);
+            ucet.PouzitelnaCastka += Decimal.Parse(textBlockCastka.Text);
+            ucet.Uloz();
+            this.Close();
+        }  
+      
+        private void textBlockCastk_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            Regex regex = new Regex("[0-9]");
+            e.Handled = !regex.IsMatch(e.Text);            
+            // Text.Length is never negative, so any accepted digit enables the button.
+            if(!e.Handled && (sender as TextBox).Text.Length > -1)
+            {
+                buttonPotvrdit.IsEnabled = true;
+            }            
+        }
+
+        private void textBlockCastka_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            // Pressing Backspace with a single character left disables confirm before that
+            // character is removed.
+            if(Keyboard.IsKeyDown(Key.Back))
+            {
+                if(textBlockCastka.Text.Length == 1)
+                {
+                    buttonPotvrdit.IsEnabled = false;
+                }
+            }
+        }
+
+        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            this.Owner.IsEnabled = true;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {            
+            this.Owner.IsEnabled = false;            
+        }
+    }
+}
