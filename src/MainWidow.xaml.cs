@@ -426,7 +426,7 @@ namespace Belvaro.Wpf.SpravaFinanci
                 {
                     spravnyDen = true;
                 }
-                else if (!File.Exists(Ucet.Mesice[DateTime.Now.Month -1] + ".uct"))//Pokud se nerovná posledndní den měsíci a účet na daný místěc neexistuje 
+                else if (!File.Exists(Path.Combine(Soubor.CestaHistorie, DateTime.Now.Year.ToString(), Ucet.Mesice[DateTime.Now.Month -1] + ".uct")))//Pokud se nerovná posledndní den měsíci a účet na daný místěc neexistuje 
                 {
                     spravnyDen = true;
                 }

@@ -78,6 +78,8 @@ namespace Belvaro.Wpf.SpravaFinanci
                 // it here.
                 this.seznamSbankama.Add(textBoxJmenoBanky.Text, textBoxOdkazBanky.Text);
                 Soubor.UlozData(seznamSbankama);
+                ucetPrvniSpusteni.NazevBanky = textBoxJmenoBanky.Text;
+                ucetPrvniSpusteni.OdkazBanky = textBoxOdkazBanky.Text;
             }
             else
             {
@@ -89,9 +91,11 @@ namespace Belvaro.Wpf.SpravaFinanci
 
             ucetPrvniSpusteni.MesicniPrijem = Decimal.Parse(textBoxPrijem.Text);
             ucetPrvniSpusteni.PouzitelnaCastka = Decimal.Parse(textBoxPrijem.Text);
+            // Saving creates the Historie folder, so the next start loads this account.
+            ucetPrvniSpusteni.Uloz();
             denVytvoreni = (int)comboBoxDen.SelectedItem;            
-            // In December this gives month 13.
-            Soubor.UlozNastaveni(denVytvoreni, DateTime.Now.Month+1);
+            // The next account is due next month, with December wrapping to 1.
+            Soubor.UlozNastaveni(denVytvoreni, (DateTime.Now.Month == 12) ? 1 : DateTime.Now.Month + 1);
             // Marks a successful confirm so that Window_Closing does not exit the application.
             buttonPotvrdit.Tag = true;
             
