@@ -73,19 +73,16 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// <summary>
         /// Použitelná částka je pod nastaveným minimem a zobrazí se jeho barvou
         /// </summary>
-        [XmlIgnore]
         public bool JePodMinimalniCastkou
         {
             get { return BarvaMinimalniCastka != null && PouzitelnaCastka < MinimalniCastka; }
         }
 
-        [XmlIgnore]
         public decimal NakladyCelkem
         {
             get { return SeznamVydaju.Sum(vydaj => vydaj.Castka); }
         }
 
-        [XmlIgnore]
         public decimal PlatbyCelkem
         {
             get { return SeznamPlateb.Sum(platba => platba.Castka); }
@@ -94,7 +91,6 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// <summary>
         /// Nezaplacená platba, jejíž den upozornění v měsíci už nastal (stejně jako OknoPlatby)
         /// </summary>
-        [XmlIgnore]
         public bool PlatbyKzaplaceni
         {
             get { return SeznamPlateb.Any(platba => DateTime.Now.Day >= platba.DatumUpozorneni.Day && !platba.JeZaplacena); }

@@ -23,16 +23,20 @@ namespace SpravaFinanci.Tests
         [Fact]
         public void HistorieVypiseUctyPoRocichAPosouvaPolozky()
         {
-            UlozUcet(2025, "Říjen", "Kino", "Jídlo", "Dárek");
+            // Ani pořadí uložení, ani abecední pořadí není pořadím měsíců.
+            UlozUcet(2025, "Srpen");
             UlozUcet(2025, "Březen");
+            UlozUcet(2025, "Leden");
+            UlozUcet(2025, "Říjen", "Kino", "Jídlo", "Dárek");
+            UlozUcet(2025, "Květen");
             UlozUcet(2024, "Prosinec");
             Historie historie = new Historie();
             historie.NactiSoubory();
 
             Assert.Equal(new[] { "2024", "2025" }, historie.SeznamSouboru.Keys);
-            Assert.Equal(new[] { "Březen", "Říjen" }, historie.SeznamSouboru["2025"].Select(u => u.ToString()));
+            Assert.Equal(new[] { "Leden", "Březen", "Květen", "Srpen", "Říjen" }, historie.SeznamSouboru["2025"].Select(u => u.ToString()));
 
-            historie.NastavVybranyUcet(historie.SeznamSouboru["2025"][1], "2025");
+            historie.NastavVybranyUcet(historie.SeznamSouboru["2025"][4], "2025");
             int i = 1;
             Assert.Equal("Jídlo", historie.ZiskejPolozku(ETypPolozky.Naklad, ref i).Nazev);
             i = 3;
