@@ -31,19 +31,20 @@ namespace Belvaro.SpravaFinanci
             SeznamSouboru = new SortedDictionary<string, List<Ucet>>();
             foreach (string slozkaRoku in Directory.GetDirectories(Soubor.CestaHistorie))
             {
+                string rok = Path.GetFileName(slozkaRoku);
                 List<Ucet> ucty = new List<Ucet>();
                 // Soubory se řadí podle pořadí měsíců, ne podle abecedy.
                 foreach (string mesic in Directory.GetFiles(slozkaRoku, "*.uct").Select(Path.GetFileNameWithoutExtension).OrderBy(m => Array.IndexOf(Ucet.Mesice, m)))
                 {
                     Ucet ucet = new Ucet();
                     ucet.Mesic = mesic;
-                    ucet.Rok = int.Parse(Path.GetFileName(slozkaRoku));
+                    ucet.Rok = int.Parse(rok);
                     ucet.Nacti<Ucet>(ref ucet);
                     ucty.Add(ucet);
                 }
                 if (ucty.Count > 0)
                 {
-                    SeznamSouboru.Add(Path.GetFileName(slozkaRoku), ucty);
+                    SeznamSouboru.Add(rok, ucty);
                 }
             }
             if (SeznamSouboru.Count == 0)
@@ -70,7 +71,7 @@ namespace Belvaro.SpravaFinanci
             {
                 return null;
             }
-            IList<Polozka> seznam = typ == ETypPolozky.Platba ? vybranyUcet.SeznamPlateb.ToList<Polozka>() : vybranyUcet.SeznamVydaju.ToList<Polozka>();
+            IReadOnlyList<Polozka> seznam = typ == ETypPolozky.Platba ? (IReadOnlyList<Polozka>)vybranyUcet.SeznamPlateb : vybranyUcet.SeznamVydaju;
             if (seznam.Count == 0)
             {
                 return null;
