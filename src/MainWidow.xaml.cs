@@ -363,9 +363,10 @@ namespace Belvaro.Wpf.SpravaFinanci
         }
 
         /// <summary>
-        /// Rebuilds the month's account. With novyMesic the stored creation month moves to next
-        /// month (December wraps to 1) so the prompt is not repeated this month; vytvorenNovyUcet
-        /// is set so Window_Loaded does not overwrite the new account by loading the saved one.
+        /// Rebuilds the month's account. With novyMesic the creation month, in memory and stored,
+        /// moves to next month (December wraps to 1) so the prompt is not repeated this month;
+        /// vytvorenNovyUcet is set so Window_Loaded does not overwrite the new account by loading
+        /// the saved one.
         /// </summary>
         private void VytvoreniUctu(bool novyMesic)
         {
@@ -373,11 +374,13 @@ namespace Belvaro.Wpf.SpravaFinanci
             {
                 if (DateTime.Now.Month == 12)
                 {
-                    Soubor.UlozNastaveni(denVytvoreniUctu,1);
+                    mesicVytvoreniUctu = 1;
+                    Soubor.UlozNastaveni(denVytvoreniUctu, mesicVytvoreniUctu);
                 }
                 else
                 {
-                    Soubor.UlozNastaveni(denVytvoreniUctu, DateTime.Now.Month + 1);
+                    mesicVytvoreniUctu = DateTime.Now.Month + 1;
+                    Soubor.UlozNastaveni(denVytvoreniUctu, mesicVytvoreniUctu);
                 }
             }
             vytvorenNovyUcet = novyMesic;
