@@ -417,7 +417,8 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// <summary>
         /// Decides whether today is the day to start a new month's account. When the configured day
         /// is past the end of this month (e.g. day 31 in a 30-day month), the last day of the month
-        /// is used instead.
+        /// is used instead; on that day a missing account for this month is created even when the
+        /// stored month is another.
         /// </summary>
         private void UpozorneniNaVytvoreniUctu()
         {
@@ -429,7 +430,7 @@ namespace Belvaro.Wpf.SpravaFinanci
                 {
                     spravnyDen = true;
                 }
-                else if (!File.Exists(Path.Combine(Soubor.CestaHistorie, DateTime.Now.Year.ToString(), Ucet.Mesice[DateTime.Now.Month -1] + ".uct")))//Pokud se nerovná posledndní den měsíci a účet na daný místěc neexistuje 
+                else if (posledniDenMesice == DateTime.Now.Day && !File.Exists(Path.Combine(Soubor.CestaHistorie, DateTime.Now.Year.ToString(), Ucet.Mesice[DateTime.Now.Month -1] + ".uct")))//Pokud je poslední den měsíce, nastavený měsíc se nerovná a účet na tento měsíc neexistuje
                 {
                     spravnyDen = true;
                 }
