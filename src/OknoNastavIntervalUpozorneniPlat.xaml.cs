@@ -47,15 +47,21 @@ namespace Belvaro.Wpf.SpravaFinanci
 
         private void textBoxMinuty_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // Backspace that would empty the box disables Ok, so int.Parse below is not reached
-            // with empty text.
+            // Backspace that would empty the box disables Ok.
             if (Keyboard.IsKeyDown(Key.Back) && textBoxMinuty.Text.Length == 1)
                 buttonOk.IsEnabled = false;
         }
 
         private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
-            int novyInterval = int.Parse(textBoxMinuty.Text);
+            int novyInterval;
+            // The box can also be emptied by Delete or by deleting a selection, and the timer takes
+            // at most int.MaxValue milliseconds; such a value keeps the window open.
+            if (!int.TryParse(textBoxMinuty.Text, out novyInterval) || novyInterval < 1 || novyInterval > int.MaxValue / 60000)
+            {
+                MessageBox.Show(String.Format("Zadejte počet minut od 1 do {0}", int.MaxValue / 60000));
+                return;
+            }
 
             // The new interval is applied to the running timer at once and also saved for the next
             // start.
