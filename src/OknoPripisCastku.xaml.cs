@@ -26,8 +26,12 @@ namespace Belvaro.Wpf.SpravaFinanci
 
         private void buttonPotvrdit_Click(object sender, RoutedEventArgs e)
         {   
-            // The confirm button is enabled only after a digit is typed, so the text is normally
-            // non-empty here.
+            // Delete or deleting a selection can empty the box and leave confirm enabled.
+            if (textBlockCastka.Text == String.Empty)
+            {
+                MessageBox.Show("Nezadali jste částku");
+                return;
+            }
             ucet.MesicniPrijem = Decimal.Parse(textBlockCastka.Text);
             ucet.PouzitelnaCastka += Decimal.Parse(textBlockCastka.Text);
             ucet.Uloz();
