@@ -131,8 +131,13 @@ namespace Belvaro.Wpf.SpravaFinanci
             }
             else
             {
-                // The box only lets digits in, but an empty box would make decimal.Parse throw;
-                // the button is kept disabled in that case.
+                // The box only lets digits in, but Delete or deleting a selection can empty it and
+                // leave the button enabled.
+                if (textBoxMinimalniCastka.Text == String.Empty)
+                {
+                    MessageBox.Show("Nezadali jste minimální částku");
+                    return;
+                }
                 ucet.MinimalniCastka = decimal.Parse(textBoxMinimalniCastka.Text);
                 ucet.BarvaMinimalniCastka = barva.Hodnota;
                 this.Close();
