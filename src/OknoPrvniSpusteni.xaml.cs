@@ -74,9 +74,9 @@ namespace Belvaro.Wpf.SpravaFinanci
             
             if(pridatBanku)
             {
-                // Dictionary.Add throws if a bank with this name already exists; nothing catches
-                // it here.
-                this.seznamSbankama.Add(textBoxJmenoBanky.Text, textBoxOdkazBanky.Text);
+                // The indexer adds the bank or overwrites an existing one with the same name, so a
+                // repeated name updates its address.
+                this.seznamSbankama[textBoxJmenoBanky.Text] = textBoxOdkazBanky.Text;
                 Soubor.UlozData(seznamSbankama);
                 ucetPrvniSpusteni.NazevBanky = textBoxJmenoBanky.Text;
                 ucetPrvniSpusteni.OdkazBanky = textBoxOdkazBanky.Text;
