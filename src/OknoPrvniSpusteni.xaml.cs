@@ -84,7 +84,12 @@ namespace Belvaro.Wpf.SpravaFinanci
             else
             {
                 // Taking the bank from the combo box expects at least one bank to be loaded;
-                // otherwise SelectedItem is null.
+                // otherwise SelectedItem is null and a bank has to be added.
+                if (comboBoxBanka.SelectedItem == null)
+                {
+                    MessageBox.Show("Nemáte vybranou banku, přidejte ji");
+                    return;
+                }
                 ucetPrvniSpusteni.NazevBanky = (string)comboBoxBanka.SelectedItem;
                 ucetPrvniSpusteni.OdkazBanky = seznamSbankama[(string)comboBoxBanka.SelectedItem];
             }
