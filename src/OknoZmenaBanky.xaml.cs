@@ -65,9 +65,12 @@ namespace Belvaro.Wpf.SpravaFinanci
                 }
                 else
                 {
-                    // With no saved banks there is nothing to choose or delete.
+                    // With no saved banks there is nothing to choose or delete, so adding a new one
+                    // is the only path, as after deleting the last bank.
                     comboBoxZmenaBanky.IsEnabled = false;
                     buttonSmazat.Visibility = Visibility.Hidden;
+                    checkBoxPridatBanku.IsChecked = true;
+                    checkBoxPridatBanku.IsEnabled = false;
                 }
             }
             catch (System.IO.FileNotFoundException)
