@@ -49,9 +49,9 @@ namespace Belvaro.Wpf.SpravaFinanci
 
             foreach (Platba platba in ucet.SeznamPlateb)
             {
-                // Only the day of the month is compared, not month or year. With a reminder day of
-                // 15, any unpaid payment qualifies from the 15th to the end of every month.
-                if (DateTime.Now.Day >= platba.DatumUpozorneni.Day && !platba.JeZaplacena)
+                // The whole reminder date is compared, so an unpaid payment stays listed after its
+                // month ends and one due in a later month is not listed yet.
+                if (DateTime.Now.Date >= platba.DatumUpozorneni.Date && !platba.JeZaplacena)
                     seznamPlatebKzaplaceni.Add(platba);
             }
         }

@@ -8,7 +8,7 @@ namespace Belvaro.Wpf.SpravaFinanci
     public class Platba : Polozka
     {
         /// <summary>
-        /// Upozorňuje se podle dne v měsíci tohoto data.
+        /// Upozorňuje se od tohoto data.
         /// </summary>
         public DateTime DatumUpozorneni { get; set; }
         public string UpozorneniText { get; set; }

@@ -89,11 +89,11 @@ namespace Belvaro.Wpf.SpravaFinanci
         }
 
         /// <summary>
-        /// Nezaplacená platba, jejíž den upozornění v měsíci už nastal (stejně jako OknoPlatby)
+        /// Nezaplacená platba, jejíž datum upozornění už nastalo (stejně jako OknoPlatby)
         /// </summary>
         public bool PlatbyKzaplaceni
         {
-            get { return SeznamPlateb.Any(platba => DateTime.Now.Day >= platba.DatumUpozorneni.Day && !platba.JeZaplacena); }
+            get { return SeznamPlateb.Any(platba => DateTime.Now.Date >= platba.DatumUpozorneni.Date && !platba.JeZaplacena); }
         }
 
         //metoda přidá výdaj a odečte ho od použitelné částky

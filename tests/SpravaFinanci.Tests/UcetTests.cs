@@ -48,18 +48,15 @@ namespace SpravaFinanci.Tests
         }
 
         [Fact]
-        public void PlatbaSUpozornenimPozdejiVMesiciNeniKzaplaceni()
+        public void PlatbaSPozdejsimDatemUpozorneniNeniKzaplaceni()
         {
-            // Porovnává se jen den v měsíci, ne měsíc a rok upozornění.
+            // Porovnává se celé datum upozornění, ne jen den v měsíci.
             Ucet ucet = new Ucet();
-            ucet.PridejPolozku(new Platba { Nazev = "Prvního", DatumUpozorneni = new DateTime(2020, 1, 1) });
+            ucet.PridejPolozku(new Platba { Nazev = "Z minula", DatumUpozorneni = new DateTime(2020, 1, 28) });
             Assert.True(ucet.PlatbyKzaplaceni);
-            if (DateTime.Now.Day < 28)
-            {
-                Ucet pozdeji = new Ucet();
-                pozdeji.PridejPolozku(new Platba { Nazev = "Pozdější", DatumUpozorneni = new DateTime(2020, 1, 28) });
-                Assert.False(pozdeji.PlatbyKzaplaceni);
-            }
+            Ucet pozdeji = new Ucet();
+            pozdeji.PridejPolozku(new Platba { Nazev = "Příští měsíc", DatumUpozorneni = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1) });
+            Assert.False(pozdeji.PlatbyKzaplaceni);
         }
 
         [Fact]
