@@ -410,6 +410,12 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// </summary>
         private void MenuItemNastaveniVytvoreni_Click(object sender, RoutedEventArgs e)
         {
+            // On a first start, or after the settings were missing, the file was written by another
+            // window and the fields still hold 0, which would be saved as the month.
+            if (File.Exists(Path.Combine(Soubor.Cesta, "Nastaveni.xml")))
+            {
+                Soubor.NactiNastaveni(ref denVytvoreniUctu, ref mesicVytvoreniUctu);
+            }
             OknoNastavDatumVytvoreni oknoNastavDatumVytvoreni = new OknoNastavDatumVytvoreni(mesicVytvoreniUctu,true);
             oknoNastavDatumVytvoreni.Owner = this;
             oknoNastavDatumVytvoreni.Show();
