@@ -51,7 +51,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             {
                 // The whole reminder date is compared, so an unpaid payment stays listed after its
                 // month ends and one due in a later month is not listed yet.
-                if (DateTime.Now.Date >= platba.DatumUpozorneni.Date && !platba.JeZaplacena)
+                if (platba.JeKzaplaceni)
                     seznamPlatebKzaplaceni.Add(platba);
             }
         }

@@ -24,6 +24,14 @@ namespace Belvaro.Wpf.SpravaFinanci
         }
 
         /// <summary>
+        /// Nezaplacená platba, jejíž datum upozornění už nastalo
+        /// </summary>
+        public bool JeKzaplaceni
+        {
+            get { return DateTime.Now.Date >= DatumUpozorneni.Date && !JeZaplacena; }
+        }
+
+        /// <summary>
         /// Stav platby pro zobrazení v okně
         /// </summary>
         public string StavPlatby

@@ -89,11 +89,11 @@ namespace Belvaro.Wpf.SpravaFinanci
         }
 
         /// <summary>
-        /// Nezaplacená platba, jejíž datum upozornění už nastalo (stejně jako OknoPlatby)
+        /// Některá platba je k zaplacení (tytéž vypíše OknoPlatby)
         /// </summary>
         public bool PlatbyKzaplaceni
         {
-            get { return SeznamPlateb.Any(platba => DateTime.Now.Date >= platba.DatumUpozorneni.Date && !platba.JeZaplacena); }
+            get { return SeznamPlateb.Any(platba => platba.JeKzaplaceni); }
         }
 
         //metoda přidá výdaj a odečte ho od použitelné částky
