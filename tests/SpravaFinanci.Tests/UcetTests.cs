@@ -109,7 +109,7 @@ namespace SpravaFinanci.Tests
         }
 
         [Fact]
-        public void ChybejiciUcetVyhodiVyjimkyKtereMainWidowChyta()
+        public void ChybejiciUcetVyhodiVyjimkyKtereMainWindowChyta()
         {
             Ucet ucet = new Ucet();
             Assert.Throws<DirectoryNotFoundException>(() => ucet.Nacti<Ucet>(ref ucet));

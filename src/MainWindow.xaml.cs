@@ -13,9 +13,9 @@ using System.ComponentModel;
 namespace Belvaro.Wpf.SpravaFinanci
 {
     /// <summary>
-    /// Interakční logika pro MainWidow.xaml
+    /// Interakční logika pro MainWindow.xaml
     /// </summary>
-    public partial class MainWidow : Window, IAktualizace
+    public partial class MainWindow : Window, IAktualizace
     {
         #region Deklarace proměnných
         //***********************************************************
@@ -95,7 +95,7 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// <summary>
         /// Kontruktor trid
         /// </summary>
-        public MainWidow()
+        public MainWindow()
         {
             InitializeComponent();
             //Vytvoření ikony v trayi
