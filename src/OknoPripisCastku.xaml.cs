@@ -27,18 +27,18 @@ namespace Belvaro.Wpf.SpravaFinanci
         private void buttonPotvrdit_Click(object sender, RoutedEventArgs e)
         {   
             // Delete or deleting a selection can empty the box and leave confirm enabled.
-            if (textBlockCastka.Text == String.Empty)
+            if (textBoxCastka.Text == String.Empty)
             {
                 MessageBox.Show("Nezadali jste částku");
                 return;
             }
-            ucet.MesicniPrijem = Decimal.Parse(textBlockCastka.Text);
-            ucet.PouzitelnaCastka += Decimal.Parse(textBlockCastka.Text);
+            ucet.MesicniPrijem = Decimal.Parse(textBoxCastka.Text);
+            ucet.PouzitelnaCastka += Decimal.Parse(textBoxCastka.Text);
             ucet.Uloz();
             this.Close();
         }  
       
-        private void textBlockCastk_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        private void textBoxCastka_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             Regex regex = new Regex("[0-9]");
             e.Handled = !regex.IsMatch(e.Text);            
@@ -49,13 +49,13 @@ namespace Belvaro.Wpf.SpravaFinanci
             }            
         }
 
-        private void textBlockCastka_PreviewKeyDown(object sender, KeyEventArgs e)
+        private void textBoxCastka_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             // Pressing Backspace with a single character left disables confirm before that
             // character is removed.
             if(Keyboard.IsKeyDown(Key.Back))
             {
-                if(textBlockCastka.Text.Length == 1)
+                if(textBoxCastka.Text.Length == 1)
                 {
                     buttonPotvrdit.IsEnabled = false;
                 }
