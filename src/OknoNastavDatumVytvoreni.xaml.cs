@@ -35,7 +35,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             }          
         }
 
-        private void buttonPovrdit_Click(object sender, RoutedEventArgs e)
+        private void buttonPotvrdit_Click(object sender, RoutedEventArgs e)
         {
             den = (int)comboBoxDatum.SelectedItem;            
             // The month passed to the constructor is stored unchanged, together with the chosen
