@@ -468,7 +468,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             }
         }
 
-        private void MenuItemHistorie_Click_1(object sender, RoutedEventArgs e)
+        private void MenuItemHistorie_Click(object sender, RoutedEventArgs e)
         {
             //Vytvoření okna pro zobrazení prezhledů běhěm let
             OknoHistorie historie = new OknoHistorie();
@@ -476,7 +476,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             historie.Show();
         }
 
-        private void MenuItemMinimalniCastka_Click_1(object sender, RoutedEventArgs e)
+        private void MenuItemMinimalniCastka_Click(object sender, RoutedEventArgs e)
         {
             //Spuští okno pro zobrazení okna pro nastavení minimální čáskty na útratu denně
             OknoNastaveniMinimalniCastky nastaveniCastky = new OknoNastaveniMinimalniCastky(ucet);
@@ -484,7 +484,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             nastaveniCastky.Show();
         }
 
-        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        private void MenuItemAktualizace_Click(object sender, RoutedEventArgs e)
         {
             aktualizace.ProvedAktualizaci();
         }
