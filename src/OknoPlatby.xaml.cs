@@ -122,7 +122,7 @@ namespace Belvaro.Wpf.SpravaFinanci
                 // which payment is paid.
                 buttonZaplatit.Tag = seznamPlatebKzaplaceni[i].Nazev;
                 buttonZaplatit.Style = TryFindResource("GelButton") as Style;
-                buttonZaplatit.Click += new RoutedEventHandler(Button_Click);
+                buttonZaplatit.Click += new RoutedEventHandler(ButtonZaplatit_Click);
 
                 if (seznamPlatebKzaplaceni[i].JeNastavenTextUpozorneni)
                 {
@@ -199,7 +199,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             Close();
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void ButtonZaplatit_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
 
