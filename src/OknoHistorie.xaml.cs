@@ -21,7 +21,7 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// Index of the shown item, passed by ref so ZiskejPolozku can correct it when stepping
         /// runs past either end of the list.
         /// </summary>
-        private int i;
+        private int indexPolozky;
         /// <summary>
         /// Source of comboBoxTyp; its order decides which overview is shown first, since
         /// Window_Loaded selects index 0.
@@ -35,7 +35,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             prehledPlatby = new UserControlPlatby();
             // The overviews are built once and only swapped in and out of the grid, so their
             // DataContext outlives a type change.
-            i = 0;
+            indexPolozky = 0;
         }
 
         /// <summary>
@@ -53,14 +53,14 @@ namespace Belvaro.Wpf.SpravaFinanci
             {
                 // Stepping happens before the call; ZiskejPolozku gets the new index and may write
                 // back a clamped or wrapped value.
-                i++;
+                indexPolozky++;
                 switch ((ETypPolozky)comboBoxTyp.SelectedItem)
                 {
                     case ETypPolozky.Platba:
-                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref i);
+                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref indexPolozky);
                         break;
                     case ETypPolozky.Naklad:
-                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref i);
+                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref indexPolozky);
                         break;
                     default:
                         break;
@@ -71,14 +71,14 @@ namespace Belvaro.Wpf.SpravaFinanci
             {
                 // Same as going forward, but one step back; a negative index is left to
                 // ZiskejPolozku to handle.
-                i--;
+                indexPolozky--;
                 switch ((ETypPolozky)comboBoxTyp.SelectedItem)
                 {
                     case ETypPolozky.Platba:
-                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref i);
+                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref indexPolozky);
                         break;
                     case ETypPolozky.Naklad:
-                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref i);
+                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref indexPolozky);
                         break;
                     default:
                         break;
@@ -171,18 +171,18 @@ namespace Belvaro.Wpf.SpravaFinanci
             switch ((ETypPolozky)comboBoxTyp.SelectedItem)
             {
                 case ETypPolozky.Platba:
-                    i = 0;
+                    indexPolozky = 0;
                     gridHistorie.Children.Remove(prehledNaklady);
                     gridHistorie.Children.Add(prehledPlatby);
                     Grid.SetRow(prehledPlatby,1);
-                    prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref i);
+                    prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref indexPolozky);
                     break;
                 case ETypPolozky.Naklad:
-                    i = 0;
+                    indexPolozky = 0;
                     gridHistorie.Children.Remove(prehledPlatby);
                     gridHistorie.Children.Add(prehledNaklady);
                     Grid.SetRow(prehledNaklady, 1);
-                    prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref i);
+                    prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref indexPolozky);
                     break;
                 default:
                     break;
@@ -207,12 +207,12 @@ namespace Belvaro.Wpf.SpravaFinanci
                 {
                     case ETypPolozky.Platba:
                         // A new month always starts from the first item.
-                        i = 0;
-                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref i);
+                        indexPolozky = 0;
+                        prehledPlatby.DataContext = historie.ZiskejPolozku(ETypPolozky.Platba, ref indexPolozky);
                         break;
                     case ETypPolozky.Naklad:
-                        i = 0;
-                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref i);
+                        indexPolozky = 0;
+                        prehledNaklady.DataContext = historie.ZiskejPolozku(ETypPolozky.Naklad, ref indexPolozky);
                         break;
                     default:
                         break;
