@@ -95,12 +95,8 @@ namespace Belvaro.Wpf.SpravaFinanci
             // filtered here.
             Regex regex = new Regex("[0-9]");
             e.Handled = !regex.IsMatch(e.Text);
-            // Length is never negative, so any digit turns the confirm button on.
-            if ((sender as TextBox).Text.Length > -1)
-            {
-                if (regex.IsMatch(e.Text))
-                    buttonPotvrdit.IsEnabled = true;
-            }
+            if (regex.IsMatch(e.Text))
+                buttonPotvrdit.IsEnabled = true;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)

@@ -42,8 +42,7 @@ namespace Belvaro.Wpf.SpravaFinanci
         {
             Regex regex = new Regex("[0-9]");
             e.Handled = !regex.IsMatch(e.Text);            
-            // Text.Length is never negative, so any accepted digit enables the button.
-            if(!e.Handled && (sender as TextBox).Text.Length > -1)
+            if(!e.Handled)
             {
                 buttonPotvrdit.IsEnabled = true;
             }            
