@@ -61,19 +61,16 @@ namespace Belvaro.Wpf.SpravaFinanci
     public partial class OknoNastaveniMinimalniCastky : Window
     {
         private Ucet ucet;
-        Barva barva;
         public OknoNastaveniMinimalniCastky(Ucet ucet)
         {
             InitializeComponent();
             this.ucet = ucet;
             textBlockNastavenaCastka.Text = ucet.MinimalniCastka.ToString();
-            // barva is still null at this point; the items are added one by one below.
-            comboBoxBarva.DataContext = barva;
 
             //naplní comboBox 
             foreach (var item in typeof(Colors).GetProperties())
             {
-                barva = new Barva();
+                Barva barva = new Barva();
                 // Static properties take a null target; the text form is kept so that it can be
                 // saved.
                 barva.Hodnota = item.GetValue(null, null).ToString();
