@@ -13,7 +13,6 @@ namespace Belvaro.Wpf.SpravaFinanci
         /// Dialog that stores the account's creation day together with the month it was given.
         /// </summary>
         int[] dny;
-        private int den;
         private int mesic;      
         public OknoNastavDatumVytvoreni(int mesic, bool noveNastaveni)
         {
@@ -37,10 +36,9 @@ namespace Belvaro.Wpf.SpravaFinanci
 
         private void buttonPotvrdit_Click(object sender, RoutedEventArgs e)
         {
-            den = (int)comboBoxDatum.SelectedItem;            
             // The month passed to the constructor is stored unchanged, together with the chosen
             // day.
-            Soubor.UlozNastaveni(den, mesic);
+            Soubor.UlozNastaveni((int)comboBoxDatum.SelectedItem, mesic);
             this.Close();
         }
 

@@ -21,7 +21,6 @@ namespace Belvaro.Wpf.SpravaFinanci
         private Dictionary<string, string> seznamSbankama;
         private Regex odkazNaBanku = new Regex("^www\\.[a-z]*\\.(cz)$");
         private int[] dny;
-        private int denVytvoreni;
         private bool pridatBanku;
         public OknoPrvniSpusteni(Ucet ucet)
         {
@@ -98,9 +97,8 @@ namespace Belvaro.Wpf.SpravaFinanci
             ucetPrvniSpusteni.PouzitelnaCastka = Decimal.Parse(textBoxPrijem.Text);
             // Saving creates the Historie folder, so the next start loads this account.
             ucetPrvniSpusteni.Uloz();
-            denVytvoreni = (int)comboBoxDen.SelectedItem;            
             // The next account is due next month, with December wrapping to 1.
-            Soubor.UlozNastaveni(denVytvoreni, (DateTime.Now.Month == 12) ? 1 : DateTime.Now.Month + 1);
+            Soubor.UlozNastaveni((int)comboBoxDen.SelectedItem, (DateTime.Now.Month == 12) ? 1 : DateTime.Now.Month + 1);
             // Marks a successful confirm so that Window_Closing does not exit the application.
             buttonPotvrdit.Tag = true;
             
