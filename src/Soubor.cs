@@ -102,7 +102,7 @@ namespace Belvaro.Wpf.SpravaFinanci
                 foreach (string banka in seznamSbankama.Keys)
                 {
                     // Each entry is written as two length-prefixed strings, bank name first and
-                    // then its price list. NactiData reads them back in this order.
+                    // then its web address. NactiData reads them back in this order.
                     zapisovac.Write(banka);
                     zapisovac.Write(seznamSbankama[banka]);
                 }
@@ -121,8 +121,8 @@ namespace Belvaro.Wpf.SpravaFinanci
                 while (cteckaBin.BaseStream.Position < cteckaBin.BaseStream.Length)
                 {
                     string banka = cteckaBin.ReadString();
-                    string cenovkaBanky = cteckaBin.ReadString();
-                    seznamSbankama.Add(banka, cenovkaBanky);
+                    string odkazBanky = cteckaBin.ReadString();
+                    seznamSbankama.Add(banka, odkazBanky);
                 }
             }
         }
