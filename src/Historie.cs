@@ -71,7 +71,7 @@ namespace Belvaro.SpravaFinanci
             {
                 return null;
             }
-            IReadOnlyList<Polozka> seznam = typ == ETypPolozky.Platba ? (IReadOnlyList<Polozka>)vybranyUcet.SeznamPlateb : vybranyUcet.SeznamVydaju;
+            IReadOnlyList<Polozka> seznam = typ == ETypPolozky.Platba ? vybranyUcet.SeznamPlateb : vybranyUcet.SeznamVydaju;
             if (seznam.Count == 0)
             {
                 return null;
