@@ -92,7 +92,7 @@ namespace Belvaro.Wpf.SpravaFinanci
             // filtered here.
             Regex regex = new Regex("[0-9]");
             e.Handled = !regex.IsMatch(e.Text);
-            if (regex.IsMatch(e.Text))
+            if (!e.Handled)
                 buttonPotvrdit.IsEnabled = true;
         }
 
